@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns the camera it sits on with the device's attitude. GyroCheck switches it on or off by the
+/// "Control" setting, and GameManager.GoToMenu stops it through DisableGyro.
+/// </summary>
+public class GyroController : MonoBehaviour {
+
+	public bool gyroEnabled;
+
+	void Update ()
+	{
+		if (gyroEnabled)
+		{
+			Input.gyro.enabled = true;
+			// The device reports a right-handed attitude; the engine is left-handed.
+			Quaternion attitude = Input.gyro.attitude;
+			transform.localRotation = new Quaternion (attitude.x, attitude.y, -attitude.z, -attitude.w);
+		}
+	}
+
+	public void DisableGyro ()
+	{
+		gyroEnabled = false;
+		Input.gyro.enabled = false;
+	}
+}
