@@ -184,9 +184,8 @@ public class RayShoot : MonoBehaviour {
 					Instantiate(fx25, hit.point + hit.normal * 0.001f, hitRotation);
 				}
 				if (hit.collider != null && hit.collider.tag == "bodyall_camera"){
-					// The hit collider is looked up for EnemyStay while the effect comes from
-					// EnemyStayCamera, so this tag needs both components in its parent chain.
-					hit.collider.gameObject.GetComponentInParent<EnemyStay>().NoDamage();
+					// Like the other camera-mode tags, this one belongs to an EnemyStayCamera.
+					hit.collider.gameObject.GetComponentInParent<EnemyStayCamera>().NoDamage();
 					Transform fx26 = GameObject.FindGameObjectWithTag ("bodyall_camera").GetComponentInParent<EnemyStayCamera>().fx;
 					Instantiate(fx26, hit.point + hit.normal * 0.001f, hitRotation);
 				}

@@ -6,6 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -85,6 +86,48 @@ static class Game
             if (field.Name.StartsWith("play_") || field.Name == "noMoney") ((GameObject)field.GetValue(weapons)).SetActive(false);
         controller.AddComponent<BuyAds>();
         return controller;
+    }
+
+    /// <summary>A game scene's gun rig: MainCamera with the gun "pm" (tag Gun, Animator, Shooting,
+    /// spawn_bullet with RayShoot, spawn_gilza; casing, muzzle and hole prefabs), ZoomCamera (and
+    /// view_camera for a sniper), the GameController with GameDifficulty and PlayerShooter.</summary>
+    public static Shooting Rig(bool sniper = false)
+    {
+        GameObject camera = Make("MainCamera", "MainCamera");
+        camera.AddComponent<Camera>();
+        GameObject gun = Make("pm", "Gun", camera);
+        gun.AddComponent<Animator>();
+        Shooting shooting = gun.AddComponent<Shooting>();
+        shooting.spawn_bullet = Make("spawn_bullet", parent: gun);
+        shooting.spawn_bullet.AddComponent<RayShoot>().hole = Make("hole", "hole", active: false);
+        shooting.spawn_gilza = Make("spawn_gilza", parent: gun);
+        shooting.spawn_gilza.transform.position = new Vector3(0.2f, 0f, 0.5f);
+        Fill(shooting);
+        shooting.gilza.AddComponent<Rigidbody>();
+        shooting.gilza.AddComponent<Gilza>();
+        shooting.muzzle.gameObject.AddComponent<MuzzleShake>();
+        shooting.ammo = 3;
+        shooting.reloadTimer = 1;
+        shooting.wait_next_shoot = 0.5f;
+        shooting.gilzaTimer = 0.1f;
+        shooting.shakeLevel = 5;
+        shooting.zoom = 20;
+        shooting.is_sniper = sniper;
+        Make("ZoomCamera").AddComponent<Camera>();
+        if (sniper) Make("view_camera").AddComponent<Camera>();
+        GameObject controller = Make("GameController", "GameController");
+        controller.AddComponent<GameDifficulty>();
+        controller.AddComponent<PlayerShooter>().zoomToggle = Make("zoom").AddComponent<Toggle>();
+        return shooting;
+    }
+
+    /// <summary>An object with a unit BoxCollider at a position.</summary>
+    public static GameObject Box(string name, string tag, Vector3 position, GameObject parent = null)
+    {
+        GameObject box = Make(name, tag, parent);
+        box.transform.position = position;
+        box.AddComponent<BoxCollider>();
+        return box;
     }
 
     public static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
