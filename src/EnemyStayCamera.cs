@@ -36,7 +36,6 @@ public class EnemyStayCamera : MonoBehaviour
 	public void Start()
 	{
 		gameObject.AddComponent<AudioSource>().playOnAwake = false;
-		StartCoroutine (Active());
 		controller = GetComponent<CharacterController> ();
 		player = GameObject.FindWithTag ("Player");
 		playerTransform = player.transform;
@@ -60,6 +59,7 @@ public class EnemyStayCamera : MonoBehaviour
 	    {
 	    activeTime = 7f;
 	    }	    
+		StartCoroutine (Active());
 	}
 		
 	private void Update()
