@@ -7,9 +7,9 @@ public class SwipeCheckUi : MonoBehaviour {
 
 	void Start ()
 	{
-		// Hidden when the saved "Controls" is exactly 1; a missing key reads as 0 and keeps it
+		// Hidden when the saved "Control" is exactly 1; a missing key reads as 0 and keeps it
 		// shown.
-		if (PlayerPrefs.GetFloat("Controls") == 1) {
+		if (PlayerPrefs.GetFloat("Control") == 1) {
 			gameObject.SetActive (false);
 		} else {
 			gameObject.SetActive (true);
