@@ -53,11 +53,12 @@ public class ControlTests
             Game.Make("swipe_options").AddComponent<SwipeCheckUi>();
         });
         Game.Load("main_menu");
-        Input.gyro.attitude = Quaternion.Euler(30, 0, 0);
+        Input.gyro.attitude = Quaternion.Euler(30, 0, 20);
         Game.Load("game_open1");
         GyroController gyro = Game.Find<GyroController>("MainCamera");
         Assert.True(gyro.enabled && gyro.gyroEnabled && !gyro.GetComponent<SwipeControl>().enabled && Input.gyro.enabled);
         Assert.InRange(gyro.transform.localEulerAngles.x, 329.99f, 330.01f);
+        Assert.InRange(gyro.transform.localEulerAngles.z, 19.99f, 20.01f);
         Assert.Null(GameObject.Find("UI/no_gyro"));
         Assert.NotNull(GameObject.Find("gyro_options"));
         Assert.Null(GameObject.Find("gyro_alert"));
