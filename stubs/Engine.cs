@@ -80,6 +80,7 @@ namespace UnityEngine
 
         internal static void WakeAll()
         {
+            if (building) return;
             foreach (MonoBehaviour b in Behaviours()) Wake(b);
         }
 
