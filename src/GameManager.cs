@@ -5,8 +5,8 @@ using UnityEngine.SceneManagement;
 public class GameManager : MonoBehaviour
 {
     /// <summary>
-    /// Static, so the value survives scene loads. It is written to "Money" only by Restart and
-    /// GoToMenu.
+    /// Static, so the value survives scene loads. It is written to "Money" only by Restart,
+    /// GoToMenu and WeaponManager.PlayGame.
     /// </summary>
     public static int currentMoney;
     int Money; 
@@ -161,7 +161,7 @@ public class GameManager : MonoBehaviour
 	public void GetMoney()
 	{
 		// The int overload excludes the upper bound, so this adds 0 to 9999. It is stored only by
-		// a later Restart or GoToMenu.
+		// a later Restart, GoToMenu or PlayGame.
 		currentMoney += Random.Range(0, 10000);
 		PlayerPrefs.Save();
 	}

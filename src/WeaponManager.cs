@@ -147,10 +147,13 @@ public class WeaponManager : MonoBehaviour {
     /// <summary>
     /// Loads a scene by name from currScene: 1 "game_camera", 2 "game_open1", 3 "game_open2", 4
     /// "game_closed1". Any other value loads nothing. The chosen weapon travels to that scene only
-    /// through PlayerPrefs "CurrentWeapon".
+    /// through PlayerPrefs "CurrentWeapon"; the balance through "Money", written here first as
+    /// GameManager.GoToMenu does, since every scene's GameManager reloads it from there.
     /// </summary>
     public void PlayGame()
     {
+        PlayerPrefs.SetInt("Money", GameManager.currentMoney);
+        PlayerPrefs.Save();
         if (currScene == 1)
         {
             UnityEngine.SceneManagement.SceneManager.LoadScene("game_camera");

@@ -4,6 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 public class ShopTests
@@ -13,6 +14,22 @@ public class ShopTests
         Game.On("main_menu", () => Game.Menu());
         Game.Load("main_menu");
         return Game.Find<WeaponManager>("GameController");
+    }
+
+    /// <summary>Chooses Open 1 and plays it; the level's GameManager reloads the balance that
+    /// its money label shows.</summary>
+    static string LevelMoneyLabel(WeaponManager menu)
+    {
+        PlayerPrefs.SetInt("Language", 2);
+        Game.On("game_open1", () =>
+        {
+            Game.Make("GameController", "GameController").AddComponent<GameManager>();
+            Game.Make("money").AddComponent<Text>().gameObject.AddComponent<MoneyUI>();
+        });
+        menu.Game_Open1();
+        menu.PlayGame();
+        Game.Run(1);
+        return Game.Find<Text>("money").text;
     }
 
     static bool Owned(string weapon) => GameObject.Find("play_" + weapon) != null && GameObject.Find("buy_" + weapon) == null;
@@ -33,6 +50,7 @@ public class ShopTests
         Assert.Equal(4000, GameManager.currentMoney);
         Assert.Equal(1, PlayerPrefs.GetInt("w2"));
         Assert.True(Owned("pmm"));
+        Assert.Equal("Your money: 4000 RUB", LevelMoneyLabel(shop));
     }
 
     [Fact]
@@ -66,6 +84,7 @@ public class ShopTests
         ads.ShowAd_MOSIN();
         Assert.All(new[] { "tt", "nagan", "aks74u", "ppsh", "vihlop", "mosin" }, w => Assert.True(Owned(w)));
         Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, new[] { "w3", "w7", "w13", "w16", "w25", "w26" }.Select(PlayerPrefs.GetInt));
+        Assert.Equal("Your money: 1000 RUB", LevelMoneyLabel(controller.GetComponent<WeaponManager>()));
     }
 
     [Fact]
