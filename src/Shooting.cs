@@ -66,9 +66,10 @@ public class Shooting : MonoBehaviour {
 	}
 
 	void Go_Fire(){
-		// After a pause in firing, this restarts the schedule one frame back so the first shot
-		// fires at once instead of replaying missed shots.
-		if(Time.time - fireRate > nextFire)
+		// After a pause in firing (nextFire lies before this frame began, so the last frame fired
+		// nothing), this restarts the schedule one frame back so the first shot fires at once
+		// instead of replaying missed shots.
+		if(nextFire < Time.time - Time.deltaTime)
 			nextFire = Time.time - Time.deltaTime;
 		// Fires as many shots as fit into the elapsed time, so low frame rates still keep the
 		// rate; e.g. fireRate 0.1 and a 0.25 s frame give two or three shots.

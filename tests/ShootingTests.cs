@@ -70,6 +70,8 @@ public class ShootingTests
         Game.Run(25);
         Assert.Equal(left, Shooting.CurrAmmoCount);
         Shooter.Auto_Shoot();
+        Game.Run(4, 0.25f);
+        Assert.InRange(left - Shooting.CurrAmmoCount, 10, 11);
         Game.Run(300);
         Assert.Equal(0, Shooting.CurrAmmoCount);
     }
