@@ -13,9 +13,11 @@ public class GyroController : MonoBehaviour {
 		if (gyroEnabled)
 		{
 			Input.gyro.enabled = true;
-			// The device reports a right-handed attitude; the engine is left-handed.
+			// The device reports a right-handed attitude from a z-up reference (the phone lying
+			// flat); the engine is left-handed and y-up, so the converted attitude follows a
+			// quarter turn about x, and the camera looks where the back of the phone points.
 			Quaternion attitude = Input.gyro.attitude;
-			transform.localRotation = new Quaternion (attitude.x, attitude.y, -attitude.z, -attitude.w);
+			transform.localRotation = Quaternion.Euler (90f, 0f, 0f) * new Quaternion (attitude.x, attitude.y, -attitude.z, -attitude.w);
 		}
 	}
 

@@ -53,12 +53,16 @@ public class ControlTests
             Game.Make("swipe_options").AddComponent<SwipeCheckUi>();
         });
         Game.Load("main_menu");
-        Input.gyro.attitude = Quaternion.Euler(30, 0, 20);
+        // The phone upright: a quarter turn about its own x axis from lying flat, top edge raised.
+        Input.gyro.attitude = new Quaternion(0.7071068f, 0f, 0f, 0.7071068f);
         Game.Load("game_open1");
         GyroController gyro = Game.Find<GyroController>("MainCamera");
         Assert.True(gyro.enabled && gyro.gyroEnabled && !gyro.GetComponent<SwipeControl>().enabled && Input.gyro.enabled);
-        Assert.InRange(gyro.transform.localEulerAngles.x, 329.99f, 330.01f);
-        Assert.InRange(gyro.transform.localEulerAngles.z, 19.99f, 20.01f);
+        Assert.InRange(gyro.transform.forward.y, -0.001f, 0.001f);
+        Assert.InRange(Vector3.Angle(gyro.transform.up, Vector3.up), 0f, 0.1f);
+        Input.gyro.attitude = Quaternion.identity;
+        Game.Run(1);
+        Assert.InRange(Vector3.Angle(gyro.transform.forward, -Vector3.up), 0f, 0.1f);
         Assert.Null(GameObject.Find("UI/no_gyro"));
         Assert.NotNull(GameObject.Find("gyro_options"));
         Assert.Null(GameObject.Find("gyro_alert"));
