@@ -14,8 +14,8 @@ public class GyroController : MonoBehaviour {
 		{
 			Input.gyro.enabled = true;
 			// The device reports a right-handed attitude from a z-up reference (the phone lying
-			// flat); the engine is left-handed and y-up, so the converted attitude follows a
-			// quarter turn about x, and the camera looks where the back of the phone points.
+			// flat); the engine is left-handed and y-up, so a quarter turn about x comes before the
+			// converted attitude, and the camera looks where the back of the phone points.
 			Quaternion attitude = Input.gyro.attitude;
 			transform.localRotation = Quaternion.Euler (90f, 0f, 0f) * new Quaternion (attitude.x, attitude.y, -attitude.z, -attitude.w);
 		}
