@@ -46,10 +46,9 @@ public class EnemyActivation : MonoBehaviour {
 
     void CheckActivation ()
     {
-        if(!enst.isActivated)
+        // One delay is drawn when the target goes down; the timer then runs until it raises it.
+        if(!enst.isActivated && !startTimer)
         {
-            // A new delay is drawn every frame while the target is down, so the timer is compared
-            // to whichever value was drawn last.
             RandomTime();
             startTimer = true;
         }
@@ -63,6 +62,7 @@ public class EnemyActivation : MonoBehaviour {
 		if(timer > reactivateTime)
 		{
 			timer = 0;
+			startTimer = false;
 			// Sends "Activate" to every component here; a missing receiver is ignored.
 			gameObject.SendMessage("Activate",SendMessageOptions.DontRequireReceiver);
 		}

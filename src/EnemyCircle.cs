@@ -190,10 +190,12 @@ public class EnemyCircle : MonoBehaviour {
 
     /// <summary>
     /// A kill only lowers the target; nothing is destroyed, so EnemyActivation can raise it again.
+    /// The timer restarts, so the next activation lasts the full activeTime.
     /// </summary>
     public void Onkill()
     {
         isActivated = false;
+        timer = 0;
     }
 
 	void Activator ()

@@ -145,45 +145,46 @@ public class EnemyStay : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike the other zones, there is no isActivated check, so a head hit pays even while the
-    /// target is down. Five health means every head hit kills.
+    /// Five health means every head hit kills.
     /// </summary>
     public void DamageHead()
     {
-        if (dif == 0)
+        if (isActivated == true)
         {
-            health -= 5;
-            GetComponent<AudioSource>().PlayOneShot(soundDamage);
-            Instantiate(fx_100, transform.position, transform.rotation);
-            GameManager.currentMoney += 100;
-            if (health <= 0)
+            if (dif == 0)
             {
-                Onkill();
+                health -= 5;
+                GetComponent<AudioSource>().PlayOneShot(soundDamage);
+                Instantiate(fx_100, transform.position, transform.rotation);
+                GameManager.currentMoney += 100;
+                if (health <= 0)
+                {
+                    Onkill();
+                }
+            }
+            if (dif == 1)
+            {
+                health -= 5;
+                GetComponent<AudioSource>().PlayOneShot(soundDamage);
+                Instantiate(fx_200, transform.position, transform.rotation);
+                GameManager.currentMoney += 200;
+                if (health <= 0)
+                {
+                    Onkill();
+                }
+            }
+            if (dif == 2)
+            {
+                health -= 5;
+                GetComponent<AudioSource>().PlayOneShot(soundDamage);
+                Instantiate(fx_500, transform.position, transform.rotation);
+                GameManager.currentMoney += 500;
+                if (health <= 0)
+                {
+                    Onkill();
+                }
             }
         }
-        if (dif == 1)
-        {
-            health -= 5;
-            GetComponent<AudioSource>().PlayOneShot(soundDamage);
-            Instantiate(fx_200, transform.position, transform.rotation);
-            GameManager.currentMoney += 200;
-            if (health <= 0)
-            {
-                Onkill();
-            }
-        }
-        if (dif == 2)
-        {
-            health -= 5;
-            GetComponent<AudioSource>().PlayOneShot(soundDamage);
-            Instantiate(fx_500, transform.position, transform.rotation);
-            GameManager.currentMoney += 500;
-            if (health <= 0)
-            {
-                Onkill();
-            }
-        }
-
     }
 
     /// <summary>
@@ -267,11 +268,13 @@ public class EnemyStay : MonoBehaviour
     }
 
     /// <summary>
-    /// Only lowers the target; EnemyActivation raises it again after its random delay.
+    /// Only lowers the target and restarts its timer; EnemyActivation raises it again after its
+    /// random delay.
     /// </summary>
     public void Onkill()
     {
         isActivated = false;
+        timer = 0;
     }
 
     void Activator()
@@ -293,8 +296,6 @@ public class EnemyStay : MonoBehaviour
         if (isActivated == true)
         {
             timer += Time.deltaTime;
-            // The timer resets only on timeout, so a target that is killed early keeps its elapsed
-            // time for the next activation.
             if (timer > activeTime)
             {
                 isActivated = false;

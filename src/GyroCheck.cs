@@ -43,12 +43,6 @@ public class GyroCheck : MonoBehaviour {
 				go.GetComponent<SwipeControl>().enabled = true;
 			}
 
-			if((SystemInfo.supportsGyroscope == false) && (check==0))
-			{
-				Transform gyroAlert = GameObject.FindGameObjectWithTag("UI").transform.FindChild("no_gyro");
-				gyroAlert.gameObject.SetActive(true);
-			}
-
 
 			// In game_camera a gyro-capable device always gets SpawnNoGyro, whatever control is
 			// set.
@@ -61,6 +55,12 @@ public class GyroCheck : MonoBehaviour {
 		}
 		else
 		{
+			if((SystemInfo.supportsGyroscope == false) && (check==0))
+			{
+				Transform gyroAlert = GameObject.FindGameObjectWithTag("UI").transform.FindChild("no_gyro");
+				gyroAlert.gameObject.SetActive(true);
+			}
+
 			// Devices without a gyroscope get SpawnGyro.
 			if (SceneManager.GetActiveScene().name == "game_camera")
 			{

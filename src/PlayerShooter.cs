@@ -11,7 +11,8 @@ public class PlayerShooter : MonoBehaviour
     Toggle zoom;
     float wait;
     float timer;
-    bool go_timer = false;
+    // Starts running, so the first frame sets timer to wait and the first press fires.
+    bool go_timer = true;
 
     void Update () 
     {

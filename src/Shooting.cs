@@ -124,7 +124,8 @@ public class Shooting : MonoBehaviour {
 	}
 
 	public void Reload_Gun () {
-		if (getReload) {
+		// A reload already under way is not restarted.
+		if (getReload && !isReload) {
 			// Reload cannot start while the Shoot animation is playing on layer 0.
 			if (!animator.GetCurrentAnimatorStateInfo (0).IsName ("Shoot")) {
 

@@ -25,8 +25,10 @@ public class SwipeControl : MonoBehaviour
 
 	private void GetTouch()
 	{
-		foreach (Touch touch in Input.touches)
+		// Only the first touch turns the camera, however many fingers are down.
+		if (Input.touchCount > 0)
 		{
+			Touch touch = Input.GetTouch(0);
 			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled || Input.GetMouseButton(0))
 			{
 				this.sensitivity = PlayerPrefs.GetFloat("Swipe");

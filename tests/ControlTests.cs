@@ -1,4 +1,5 @@
 // Controls: J20 and J21 of shared/jobs.md.
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -7,7 +8,7 @@ public class ControlTests
 {
     static GameObject MainCamera() => Game.Make("MainCamera", "MainCamera");
 
-    static void Drag(float x, float y) => Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(x, y), deltaTime = 0.02f } };
+    static void Drag(float x, float y, int fingers = 1) => Input.touches = Enumerable.Repeat(new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(x, y), deltaTime = 0.02f }, fingers).ToArray();
 
     [Fact]
     public void J20_SwipeTurnsTheCameraBySensitivity()
@@ -21,6 +22,9 @@ public class ControlTests
         Drag(10, 0);
         Game.Run(3);
         Assert.InRange(camera.localEulerAngles.y, 2.99f, 3.01f);
+        Drag(10, 0, fingers: 2);
+        Game.Run(1);
+        Assert.InRange(camera.localEulerAngles.y, 3.99f, 4.01f);
         Drag(0, 10);
         Game.Run(2);
         Assert.InRange(camera.localEulerAngles.x, 357.99f, 358.01f);

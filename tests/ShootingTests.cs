@@ -30,9 +30,6 @@ public class ShootingTests
         Shooting gun = LoadRig(g => wall = Game.Box("wall", "Untagged", new Vector3(0, 0, 10)));
         AudioSource audio = gun.GetComponent<AudioSource>();
         Shooter.One_Shoot();
-        Assert.Equal(3, Shooting.CurrAmmoCount);
-        Game.Run(1);
-        Shooter.One_Shoot();
         Assert.Equal(2, Shooting.CurrAmmoCount);
         Assert.True(Playing(gun, "Shoot"));
         Assert.Equal(gun.Fire, audio.played.Last());

@@ -64,7 +64,12 @@ public class TargetTests
         Assert.Equal(200, Pay(a1.DamageHead));
         Assert.False(a1.isActivated);
         Until(() => !popup.isActivated);
-        Assert.InRange(Until(() => popup.isActivated), 0f, 5.05f);
+        float[] delays = Enumerable.Range(0, 5).Select(i => { popup.Onkill(); return Until(() => popup.isActivated); }).ToArray();
+        Assert.All(delays, d => Assert.InRange(d, 0.95f, 5.05f));
+        Assert.Contains(delays, d => d > 1.5f);
+        Game.Run(100);
+        popup.Onkill();
+        Until(() => popup.isActivated);
         Assert.InRange(Until(() => !popup.isActivated), 9.95f, 10.1f);
     }
 
@@ -107,11 +112,13 @@ public class TargetTests
         circle.Activate();
         Game.Run(50);
         Assert.InRange(circle.transform.rotation.eulerAngles.x, 269f, 271f);
-        Assert.InRange(Until(() => !circle.isActivated), 5.9f, 6.05f);
+        circle.Onkill();
+        circle.Activate();
+        Assert.InRange(Until(() => !circle.isActivated), 6.95f, 7.05f);
     }
 
     [Fact]
-    public void DownedEnemyStayPaysOnlyForTheHeadAndHealsWhileDown()
+    public void DownedEnemyStayPaysNothingAndHealsWhileDown()
     {
         Game.Reset();
         EnemyStay target = null;
@@ -121,8 +128,7 @@ public class TargetTests
             target = Target<EnemyStay>("aim");
         });
         Game.Load("game_open1");
-        Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { Pay(target.DamageHand), Pay(target.DamageBody), Pay(target.DamageFoot), Pay(target.DamageHostage) });
-        Assert.Equal(100, Pay(target.DamageHead));
+        Assert.Equal(new[] { 0, 0, 0, 0, 0 }, new[] { Pay(target.DamageHand), Pay(target.DamageBody), Pay(target.DamageFoot), Pay(target.DamageHead), Pay(target.DamageHostage) });
         target.Activate();
         target.DamageHand();
         target.Onkill();
@@ -143,6 +149,7 @@ public class TargetTests
         {
             GameObject controller = Controller(2);
             Game.Make("gyro_check").AddComponent<GyroCheck>();
+            Game.Make("no_gyro", parent: Game.Make("UI", "UI"), active: false);
             Game.Make("Player", "Player");
             point = Game.Make("spawn", "Spawn");
             point.transform.position = new Vector3(0, 0, 10);
@@ -156,6 +163,7 @@ public class TargetTests
             prop = Game.Fill(Game.Make("barrel").AddComponent<DamageObject>());
         });
         Game.Load("game_camera");
+        Assert.NotNull(GameObject.Find("UI/no_gyro"));
         EnemyStayCamera first = Game.Find<EnemyStayCamera>("stay");
         Assert.Single(GameObject.FindGameObjectsWithTag("aims"));
         Assert.Equal(10f, first.transform.position.z);
